@@ -1,0 +1,26 @@
+using System.Drawing;
+using SathachHangAQData;
+using Xunit;
+
+public class DSCauHoiLTTests
+{
+    [Fact]
+    public void AnswerKeyIsIndexedByQuestionNumber()
+    {
+        Assert.Equal(200, DSCauHoiLT.DsCauHoi.Length);
+        for (int n = 1; n <= 200; n++)
+            Assert.Equal(n, DSCauHoiLT.DsCauHoi[n - 1].ID);
+        CauHoiLT q3 = DSCauHoiLT.DsCauHoi[2];
+        Assert.Equal(3, q3.SoCauHoi);
+        Assert.Equal(4, q3.CauDung);
+    }
+
+    [Fact]
+    public void GetImageFindsEachQuestionsPictureAndNoOther()
+    {
+        Assert.IsType<Bitmap>(DSCauHoiLT.GetImage(1));
+        Assert.IsType<Bitmap>(DSCauHoiLT.GetImage(200));
+        Assert.Null(DSCauHoiLT.GetImage(0));
+        Assert.Null(DSCauHoiLT.GetImage(201));
+    }
+}
