@@ -61,9 +61,8 @@ public class frmInPhieuThiTests
     [Fact]
     public void PhotoIsHandedOnAsJpegOnlyWhenGiven()
     {
-        MemoryStream png = new MemoryStream();
-        new Bitmap(4, 4).Save(png, ImageFormat.Png);
-        DataView photo = Table(Show("A1", new int[0], f => f.AnhThiSinh = png.ToArray()), "dtThiSinh");
+        byte[] png = Helper.Media.Picture.ImageToByteArray(new Bitmap(4, 4), ImageFormat.Png);
+        DataView photo = Table(Show("A1", new int[0], f => f.AnhThiSinh = png), "dtThiSinh");
         Assert.Single(photo);
         Assert.Equal(ImageFormat.Jpeg.Guid, Image.FromStream(new MemoryStream((byte[])photo[0][0])).RawFormat.Guid);
         Assert.Empty(Table(Show("A1", new int[0], f => { }), "dtThiSinh"));
