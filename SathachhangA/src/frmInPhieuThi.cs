@@ -168,7 +168,7 @@ namespace SathachhangA
             // The grid is always 25 questions by 4 options; a question list longer than 25 would
             // overflow this array, and listTraLoi must be at least as long as the question list
             // used below. Cells left null print blank.
-            string[,] listTraLoiDaiida = new string[25,4];
+            string[,] listDanhDau = new string[25,4];
             // Only "A1", "A2", "A3" and "A4" fill the grid; any other licence class leaves every
             // cell blank. Each class reads its own question list, so the list matching strLoaiBang
             // must be filled by the caller.
@@ -190,19 +190,19 @@ namespace SathachhangA
                         // A fully correct answer marks exactly the right options with "X".
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "X";
+                            listDanhDau[i, 0] = "X";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "X";
+                            listDanhDau[i, 1] = "X";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "X";
+                            listDanhDau[i, 2] = "X";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "X";
+                            listDanhDau[i, 3] = "X";
                         }
                     }
                     else
@@ -214,39 +214,39 @@ namespace SathachhangA
                         // 1 and 2) gives X, S, Đ, blank.
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "Đ";
+                            listDanhDau[i, 0] = "Đ";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "Đ";
+                            listDanhDau[i, 1] = "Đ";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "Đ";
+                            listDanhDau[i, 2] = "Đ";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "Đ";
+                            listDanhDau[i, 3] = "Đ";
                         }
                         if ((traloi & 1) == 1)
                         {
-                            if (listTraLoiDaiida[i, 0] == null) listTraLoiDaiida[i, 0] = "S";
-                            else listTraLoiDaiida[i, 0] = "X";
+                            if (listDanhDau[i, 0] == null) listDanhDau[i, 0] = "S";
+                            else listDanhDau[i, 0] = "X";
                         }
                         if ((traloi & 2) == 2)
                         {
-                            if (listTraLoiDaiida[i, 1] == null) listTraLoiDaiida[i, 1] = "S";
-                            else listTraLoiDaiida[i, 1] = "X";
+                            if (listDanhDau[i, 1] == null) listDanhDau[i, 1] = "S";
+                            else listDanhDau[i, 1] = "X";
                         }
                         if ((traloi & 4) == 4)
                         {
-                            if (listTraLoiDaiida[i, 2] == null) listTraLoiDaiida[i, 2] = "S";
-                            else listTraLoiDaiida[i, 2] = "X";
+                            if (listDanhDau[i, 2] == null) listDanhDau[i, 2] = "S";
+                            else listDanhDau[i, 2] = "X";
                         }
                         if ((traloi & 8) == 8)
                         {
-                            if (listTraLoiDaiida[i, 3] == null) listTraLoiDaiida[i, 3] = "S";
-                            else listTraLoiDaiida[i, 3] = "X";
+                            if (listDanhDau[i, 3] == null) listDanhDau[i, 3] = "S";
+                            else listDanhDau[i, 3] = "X";
                         }
                     }
                 }
@@ -263,58 +263,58 @@ namespace SathachhangA
                     {
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "X";
+                            listDanhDau[i, 0] = "X";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "X";
+                            listDanhDau[i, 1] = "X";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "X";
+                            listDanhDau[i, 2] = "X";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "X";
+                            listDanhDau[i, 3] = "X";
                         }
                     }
                     else
                     {
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "Đ";
+                            listDanhDau[i, 0] = "Đ";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "Đ";
+                            listDanhDau[i, 1] = "Đ";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "Đ";
+                            listDanhDau[i, 2] = "Đ";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "Đ";
+                            listDanhDau[i, 3] = "Đ";
                         }
                         if ((traloi & 1) == 1)
                         {
-                            if (listTraLoiDaiida[i, 0] == null) listTraLoiDaiida[i, 0] = "S";
-                            else listTraLoiDaiida[i, 0] = "X";
+                            if (listDanhDau[i, 0] == null) listDanhDau[i, 0] = "S";
+                            else listDanhDau[i, 0] = "X";
                         }
                         if ((traloi & 2) == 2)
                         {
-                            if (listTraLoiDaiida[i, 1] == null) listTraLoiDaiida[i, 1] = "S";
-                            else listTraLoiDaiida[i, 1] = "X";
+                            if (listDanhDau[i, 1] == null) listDanhDau[i, 1] = "S";
+                            else listDanhDau[i, 1] = "X";
                         }
                         if ((traloi & 4) == 4)
                         {
-                            if (listTraLoiDaiida[i, 2] == null) listTraLoiDaiida[i, 2] = "S";
-                            else listTraLoiDaiida[i, 2] = "X";
+                            if (listDanhDau[i, 2] == null) listDanhDau[i, 2] = "S";
+                            else listDanhDau[i, 2] = "X";
                         }
                         if ((traloi & 8) == 8)
                         {
-                            if (listTraLoiDaiida[i, 3] == null) listTraLoiDaiida[i, 3] = "S";
-                            else listTraLoiDaiida[i, 3] = "X";
+                            if (listDanhDau[i, 3] == null) listDanhDau[i, 3] = "S";
+                            else listDanhDau[i, 3] = "X";
                         }
                     }
                 }
@@ -332,58 +332,58 @@ namespace SathachhangA
                     {
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "X";
+                            listDanhDau[i, 0] = "X";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "X";
+                            listDanhDau[i, 1] = "X";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "X";
+                            listDanhDau[i, 2] = "X";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "X";
+                            listDanhDau[i, 3] = "X";
                         }
                     }
                     else
                     {
                         if ((ch.CauDung & 1) == 1)
                         {
-                            listTraLoiDaiida[i, 0] = "Đ";
+                            listDanhDau[i, 0] = "Đ";
                         }
                         if ((ch.CauDung & 2) == 2)
                         {
-                            listTraLoiDaiida[i, 1] = "Đ";
+                            listDanhDau[i, 1] = "Đ";
                         }
                         if ((ch.CauDung & 4) == 4)
                         {
-                            listTraLoiDaiida[i, 2] = "Đ";
+                            listDanhDau[i, 2] = "Đ";
                         }
                         if ((ch.CauDung & 8) == 8)
                         {
-                            listTraLoiDaiida[i, 3] = "Đ";
+                            listDanhDau[i, 3] = "Đ";
                         }
                         if ((traloi & 1) == 1)
                         {
-                            if (listTraLoiDaiida[i, 0] == null) listTraLoiDaiida[i, 0] = "S";
-                            else listTraLoiDaiida[i, 0] = "X";
+                            if (listDanhDau[i, 0] == null) listDanhDau[i, 0] = "S";
+                            else listDanhDau[i, 0] = "X";
                         }
                         if ((traloi & 2) == 2)
                         {
-                            if (listTraLoiDaiida[i, 1] == null) listTraLoiDaiida[i, 1] = "S";
-                            else listTraLoiDaiida[i, 1] = "X";
+                            if (listDanhDau[i, 1] == null) listDanhDau[i, 1] = "S";
+                            else listDanhDau[i, 1] = "X";
                         }
                         if ((traloi & 4) == 4)
                         {
-                            if (listTraLoiDaiida[i, 2] == null) listTraLoiDaiida[i, 2] = "S";
-                            else listTraLoiDaiida[i, 2] = "X";
+                            if (listDanhDau[i, 2] == null) listDanhDau[i, 2] = "S";
+                            else listDanhDau[i, 2] = "X";
                         }
                         if ((traloi & 8) == 8)
                         {
-                            if (listTraLoiDaiida[i, 3] == null) listTraLoiDaiida[i, 3] = "S";
-                            else listTraLoiDaiida[i, 3] = "X";
+                            if (listDanhDau[i, 3] == null) listDanhDau[i, 3] = "S";
+                            else listDanhDau[i, 3] = "X";
                         }
                     }
                 }
@@ -395,31 +395,31 @@ namespace SathachhangA
             {
                 dsHangA1.Tables["dtCauHoi1"].Rows.Add(new object[]
                     {
-                        listTraLoiDaiida[0, i],
-                        listTraLoiDaiida[1, i],
-                        listTraLoiDaiida[2, i],
-                        listTraLoiDaiida[3, i],
-                        listTraLoiDaiida[4, i],
-                        listTraLoiDaiida[5, i],
-                        listTraLoiDaiida[6, i],
-                        listTraLoiDaiida[7, i],
-                        listTraLoiDaiida[8, i],
-                        listTraLoiDaiida[9, i],
-                        listTraLoiDaiida[10, i],
-                        listTraLoiDaiida[11, i],
-                        listTraLoiDaiida[12, i],
-                        listTraLoiDaiida[13, i],
-                        listTraLoiDaiida[14, i],
-                        listTraLoiDaiida[15, i],
-                        listTraLoiDaiida[16, i],
-                        listTraLoiDaiida[17, i],
-                        listTraLoiDaiida[18, i],
-                        listTraLoiDaiida[19, i],
-                        listTraLoiDaiida[20, i],
-                        listTraLoiDaiida[21, i],
-                        listTraLoiDaiida[22, i],
-                        listTraLoiDaiida[23, i],
-                        listTraLoiDaiida[24, i],
+                        listDanhDau[0, i],
+                        listDanhDau[1, i],
+                        listDanhDau[2, i],
+                        listDanhDau[3, i],
+                        listDanhDau[4, i],
+                        listDanhDau[5, i],
+                        listDanhDau[6, i],
+                        listDanhDau[7, i],
+                        listDanhDau[8, i],
+                        listDanhDau[9, i],
+                        listDanhDau[10, i],
+                        listDanhDau[11, i],
+                        listDanhDau[12, i],
+                        listDanhDau[13, i],
+                        listDanhDau[14, i],
+                        listDanhDau[15, i],
+                        listDanhDau[16, i],
+                        listDanhDau[17, i],
+                        listDanhDau[18, i],
+                        listDanhDau[19, i],
+                        listDanhDau[20, i],
+                        listDanhDau[21, i],
+                        listDanhDau[22, i],
+                        listDanhDau[23, i],
+                        listDanhDau[24, i],
                         i+1,
                         "Trả lời"
                     });
