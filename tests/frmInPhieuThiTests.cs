@@ -10,6 +10,9 @@ using SathachHangAQData;
 using SathachhangA;
 using Xunit;
 
+// Mono's WinForms and System.Drawing start up once per process; the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class frmInPhieuThiTests
 {
     /// <summary>
